@@ -537,10 +537,11 @@ namespace Client.Ad
 
         private void OnWatchOverDuringAdventureAd()
         {
-            // Every completion handler records the time first and then the count, so cooldown and
-            // daily cap both advance before the reward is handed out.
-            SetLastWatchAdDate(AdType.DuringAdventure, System.DateTime.Now);
+            // Every completion handler records the count first, while the last watch's date still
+            // lets the getter start a new day from 0, then the time, so cooldown and daily cap both
+            // advance before the reward is handed out.
             AddWatchAdTimesToday(AdType.DuringAdventure);
+            SetLastWatchAdDate(AdType.DuringAdventure, System.DateTime.Now);
 
             //有条件关联
             GameModeStepLimit.Singleton.OnWatchOverDuringAdventureAd();
@@ -548,8 +549,8 @@ namespace Client.Ad
 
         private void OnWatchOverAddStepAd()
         {
-            SetLastWatchAdDate(AdType.AddStep, System.DateTime.Now);
             AddWatchAdTimesToday(AdType.AddStep);
+            SetLastWatchAdDate(AdType.AddStep, System.DateTime.Now);
 
             //有条件关联
             GameModeStepLimit.Singleton.OnWatchOverAddStepAd();
@@ -557,8 +558,8 @@ namespace Client.Ad
 
         private void OnWatchOverMapInteractionAd()
         {
-            SetLastWatchAdDate(AdType.MapInteraction, System.DateTime.Now);
             AddWatchAdTimesToday(AdType.MapInteraction);
+            SetLastWatchAdDate(AdType.MapInteraction, System.DateTime.Now);
 
             //无条件关联
             UI.UICommon.DlgBase<DlgStepLimitLevel, DlgStepLimitLevelBehaviour>.singleton.OnWatchOverMapInteractionAd();
@@ -566,8 +567,8 @@ namespace Client.Ad
 
         private void OnWatchOverClassicMultipleAd()
         {
-            SetLastWatchAdDate(AdType.ClassicMultiple, System.DateTime.Now);
             AddWatchAdTimesToday(AdType.ClassicMultiple);
+            SetLastWatchAdDate(AdType.ClassicMultiple, System.DateTime.Now);
 
             //有条件关联
             UI.UICommon.DlgBase<DlgGameOver, DlgGameOverBehaviour>.singleton.OnWatchOverClassicMultipleAd();
@@ -575,8 +576,8 @@ namespace Client.Ad
 
         private void OnWatchOverAdventureMultipleAd()
         {
-            SetLastWatchAdDate(AdType.AdventureMultiple, System.DateTime.Now);
             AddWatchAdTimesToday(AdType.AdventureMultiple);
+            SetLastWatchAdDate(AdType.AdventureMultiple, System.DateTime.Now);
 
             //无条件关联
             UI.UICommon.DlgBase<DlgStepLimitVictory, DlgStepLimitVictoryBehaviour>.singleton.OnWatchOverAdventureMultipleAd();
@@ -584,8 +585,8 @@ namespace Client.Ad
 
         private void OnWatchOverBuyEnergyAd()
         {
-            SetLastWatchAdDate(AdType.BuyEnergy, System.DateTime.Now);
             AddWatchAdTimesToday(AdType.BuyEnergy);
+            SetLastWatchAdDate(AdType.BuyEnergy, System.DateTime.Now);
 
             //无条件关联
             UI.UICommon.DlgBase<DlgBuyEnergy, DlgBuyEnergyBehaviour>.singleton.OnWatchOverBuyEnergyAd();
@@ -593,8 +594,8 @@ namespace Client.Ad
 
         private void OnWatchOverBuyHoneyGoldAd()
         {
-            SetLastWatchAdDate(AdType.BuyHoneyGold, System.DateTime.Now);
             AddWatchAdTimesToday(AdType.BuyHoneyGold);
+            SetLastWatchAdDate(AdType.BuyHoneyGold, System.DateTime.Now);
 
             //无条件关联
             UI.UICommon.DlgBase<DlgBuyGold, DlgBuyGoldBehaviour>.singleton.OnWatchOverBuyHoneyGoldAd();
@@ -602,8 +603,8 @@ namespace Client.Ad
 
         private void OnWatchOverLoginFreeGoldAd()
         {
-            SetLastWatchAdDate(AdType.LoginFreeGold, System.DateTime.Now);
             AddWatchAdTimesToday(AdType.LoginFreeGold);
+            SetLastWatchAdDate(AdType.LoginFreeGold, System.DateTime.Now);
 
             //无条件关联
             UI.UICommon.DlgBase<DlgLogin, DlgLoginBehaviour>.singleton.OnWatchOverLoginFreeGoldAd();
@@ -611,8 +612,8 @@ namespace Client.Ad
 
         private void OnWatchOverAddOneItemAd()
         {
-            SetLastWatchAdDate(AdType.AddOneItem, System.DateTime.Now);
             AddWatchAdTimesToday(AdType.AddOneItem);
+            SetLastWatchAdDate(AdType.AddOneItem, System.DateTime.Now);
 
             //无条件关联
             UI.UICommon.DlgBase<DlgController, DlgControllerBehaviour>.singleton.OnWatchOverAddOneItemAd();
@@ -620,8 +621,8 @@ namespace Client.Ad
 
         private void OnWatchOverClassicRestartAd()
         {
-            SetLastWatchAdDate(AdType.ClassicRestart, System.DateTime.Now);
             AddWatchAdTimesToday(AdType.ClassicRestart);
+            SetLastWatchAdDate(AdType.ClassicRestart, System.DateTime.Now);
 
             //无条件关联
             UI.UICommon.DlgBase<DlgGameOver, DlgGameOverBehaviour>.singleton.OnWatchOverClassicRestartAd();

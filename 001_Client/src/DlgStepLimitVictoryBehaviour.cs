@@ -1,0 +1,15 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+using DataTable;
+using Client.UI.UICommon;
+using UILib.Export;
+
+public class DlgStepLimitVictoryBehaviour : DlgBehaviourBase
+{
+	public override void Init()
+	{
+		base.Init();
+	}	//end Init
+
+	//components
+} //end DlgStepLimitVictoryBehaviour
