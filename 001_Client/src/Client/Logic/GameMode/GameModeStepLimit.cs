@@ -3,20 +3,11 @@ namespace Client.Logic.GameMode
     /// <summary>
     /// The step-limit mode: each round gives a number of steps, which an add-step ad tops up once.
     /// </summary>
-    public class GameModeStepLimit
+    public class GameModeStepLimit : global::Common.Singleton<GameModeStepLimit>
     {
-        private static GameModeStepLimit s_Singleton = null;
-
         public static GameModeStepLimit Singleton
         {
-            get
-            {
-                if (null == s_Singleton)
-                {
-                    s_Singleton = new GameModeStepLimit();
-                }
-                return s_Singleton;
-            }
+            get { return singleton; }
         }
 
         private const int ROUND_STEPS = 20;
@@ -32,7 +23,7 @@ namespace Client.Logic.GameMode
         /// </summary>
         public int WatchAdCount { get; private set; }
 
-        private GameModeStepLimit()
+        public GameModeStepLimit()
         {
             StepsLeft = ROUND_STEPS;
         }
