@@ -352,9 +352,7 @@ namespace Client.Ad
         /// </summary>
         public void PlayDuringAdventureAd()
         {
-            bool isReady = IsAdReady(AdType.DuringAdventure);
-
-            if (!isReady)
+            if (!IsAdReady(AdType.DuringAdventure))
             {
                 // When no interstitial is ready the completion handler still runs, so the game
                 // flow continues and the watch is counted as if it had been shown.
@@ -376,9 +374,7 @@ namespace Client.Ad
         /// </summary>
         public void PlayAddStepAd()
         {
-            bool isReady = IsAdReady(AdType.AddStep);
-
-            if (!isReady)
+            if (!IsAdReady(AdType.AddStep))
             {
                 // Unlike the interstitial path, a missing video ad grants no reward and only shows
                 // a tip.
@@ -396,9 +392,7 @@ namespace Client.Ad
         /// </summary>
         public void PlayMapInteractionAd()
         {
-            bool isReady = IsAdReady(AdType.MapInteraction);
-
-            if (!isReady)
+            if (!IsAdReady(AdType.MapInteraction))
             {
                 DlgTip.singleton.ShowUIDlg(DlgTip.EnumDlgInitStyle.eDlgInit_Default, null, Client.Data.MultiLanguageMgr.GetText("CannotPlayAd"));
             }
@@ -414,9 +408,7 @@ namespace Client.Ad
         /// </summary>
         public void PlayClassicMultipleAd()
         {
-            bool isReady = IsAdReady(AdType.ClassicMultiple);
-
-            if (!isReady)
+            if (!IsAdReady(AdType.ClassicMultiple))
             {
                 DlgTip.singleton.ShowUIDlg(DlgTip.EnumDlgInitStyle.eDlgInit_Default, null, Client.Data.MultiLanguageMgr.GetText("CannotPlayAd"));
             }
@@ -432,9 +424,7 @@ namespace Client.Ad
         /// </summary>
         public void PlayAdventureMultipleAd()
         {
-            bool isReady = IsAdReady(AdType.AdventureMultiple);
-
-            if (!isReady)
+            if (!IsAdReady(AdType.AdventureMultiple))
             {
                 DlgTip.singleton.ShowUIDlg(DlgTip.EnumDlgInitStyle.eDlgInit_Default, null, Client.Data.MultiLanguageMgr.GetText("CannotPlayAd"));
             }
@@ -450,9 +440,7 @@ namespace Client.Ad
         /// </summary>
         public void PlayBuyEnergyAd()
         {
-            bool isReady = IsAdReady(AdType.BuyEnergy);
-
-            if (!isReady)
+            if (!IsAdReady(AdType.BuyEnergy))
             {
                 DlgTip.singleton.ShowUIDlg(DlgTip.EnumDlgInitStyle.eDlgInit_Default, null, Client.Data.MultiLanguageMgr.GetText("CannotPlayAd"));
             }
@@ -468,9 +456,7 @@ namespace Client.Ad
         /// </summary>
         public void PlayBuyHoneyGoldAd()
         {
-            bool isReady = IsAdReady(AdType.BuyHoneyGold);
-
-            if (!isReady)
+            if (!IsAdReady(AdType.BuyHoneyGold))
             {
                 DlgTip.singleton.ShowUIDlg(DlgTip.EnumDlgInitStyle.eDlgInit_Default, null, Client.Data.MultiLanguageMgr.GetText("CannotPlayAd"));
             }
@@ -486,9 +472,7 @@ namespace Client.Ad
         /// </summary>
         public void PlayLoginFreeGoldAd()
         {
-            bool isReady = IsAdReady(AdType.LoginFreeGold);
-
-            if (!isReady)
+            if (!IsAdReady(AdType.LoginFreeGold))
             {
                 DlgTip.singleton.ShowUIDlg(DlgTip.EnumDlgInitStyle.eDlgInit_Default, null, Client.Data.MultiLanguageMgr.GetText("CannotPlayAd"));
             }
@@ -504,9 +488,7 @@ namespace Client.Ad
         /// </summary>
         public void PlayAddOneItemAd()
         {
-            bool isReady = IsAdReady(AdType.AddOneItem);
-
-            if (!isReady)
+            if (!IsAdReady(AdType.AddOneItem))
             {
                 DlgTip.singleton.ShowUIDlg(DlgTip.EnumDlgInitStyle.eDlgInit_Default, null, Client.Data.MultiLanguageMgr.GetText("CannotPlayAd"));
             }
@@ -522,9 +504,7 @@ namespace Client.Ad
         /// </summary>
         public void PlayClassicRestartAd()
         {
-            bool isReady = IsAdReady(AdType.ClassicRestart);
-
-            if (!isReady)
+            if (!IsAdReady(AdType.ClassicRestart))
             {
                 DlgTip.singleton.ShowUIDlg(DlgTip.EnumDlgInitStyle.eDlgInit_Default, null, Client.Data.MultiLanguageMgr.GetText("CannotPlayAd"));
             }
@@ -652,13 +632,11 @@ namespace Client.Ad
             {
                 // mJo is created only on Android in Init, so these calls rely on Init having run
                 // first.
-                bool isReady = mJo.Call<bool>("isInterstitialAdReady");
-                return isReady;
+                return mJo.Call<bool>("isInterstitialAdReady");
             }
             else if (Application.platform == RuntimePlatform.IPhonePlayer)
             {
-                bool isReady = IsInterstitialAdReady_iOS();
-                return isReady;
+                return IsInterstitialAdReady_iOS();
             }
 
             // Platforms other than Android and iOS never report an ad as ready.
@@ -694,13 +672,11 @@ namespace Client.Ad
         public bool IsVideoAdReady() {
             if (Application.platform == RuntimePlatform.Android)
             {
-                bool isReady = mJo.Call<bool>("isVideoAdReady");
-                return isReady;
+                return mJo.Call<bool>("isVideoAdReady");
             }
             else if (Application.platform == RuntimePlatform.IPhonePlayer)
             {
-                bool isReady = IsVideoAdReady_iOS();
-                return isReady;
+                return IsVideoAdReady_iOS();
             }
 
             return false;
